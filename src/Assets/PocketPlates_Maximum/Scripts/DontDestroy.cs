@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class DontDestroy : MonoBehaviour {
+
+	void Awake(){
+		//シーンを遷移しても消えないよ
+		DontDestroyOnLoad (this);
+	}
+}
