@@ -1,0 +1,55 @@
+// Runs the game through the host as a player would, for the tests.
+using System;
+using System.IO;
+using System.Linq;
+using LostDOOORS.Host;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace LostDOOORS.Tests
+{
+    static class Play
+    {
+        /// <summary>Boots the game into a scene and runs the given commands.</summary>
+        public static GameHost Scene(string scene, string commands = "")
+        {
+            var host = new GameHost();
+            host.Boot(scene);
+            host.Run(commands);
+            host.Dispose();
+            return host;
+        }
+
+        /// <summary>Boots the scene and plays a walkthrough of ../shared/walkthroughs.</summary>
+        public static GameHost Walkthrough(string scene, string file, string more = "")
+        {
+            return Scene(scene, File.ReadAllText(Path.Combine(WalkthroughFolder(), file)) + "\n" + more);
+        }
+
+        static string WalkthroughFolder()
+        {
+            for (var dir = new DirectoryInfo(AppContext.BaseDirectory); dir != null; dir = dir.Parent)
+            {
+                if (File.Exists(Path.Combine(dir.FullName, "LostDOOORS.sln")))
+                    return Path.Combine(dir.Parent.FullName, "shared", "walkthroughs");
+            }
+            throw new DirectoryNotFoundException("LostDOOORS.sln");
+        }
+
+        /// <summary>A stage's walkthrough clears it: the next scene loads and pref Clear is set.</summary>
+        public static void Clears(int stage, string file = null)
+        {
+            var host = Walkthrough("Stage" + stage, file ?? "Stage" + stage.ToString("00") + ".txt");
+            Assert.Equal("Stage" + (stage + 1), host.ActiveScene);
+            Assert.Contains("pref Clear=" + (stage + 1), host.Log);
+            Assert.Equal(stage + 1, PlayerPrefs.GetInt("Clear"));
+        }
+
+        public static int Count(this GameHost host, string line)
+        {
+            return host.Log.Count(l => l == line);
+        }
+    }
+}
