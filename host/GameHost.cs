@@ -19,8 +19,13 @@ namespace LostDOOORS.Host
 
         public List<string> Log { get; } = new List<string>();
 
+        static GameHost current;
+
+        /// <summary>A new world; the host before it stops listening.</summary>
         public GameHost(TextWriter output = null)
         {
+            current?.Dispose();
+            current = this;
             this.output = output;
             Engine.Reset();
             Application.logMessageReceived += OnLog;

@@ -18,7 +18,6 @@ namespace LostDOOORS.Tests
             var host = new GameHost();
             host.Boot(scene);
             host.Run(commands);
-            host.Dispose();
             return host;
         }
 
