@@ -145,6 +145,11 @@ public class Stage47 : MonoBehaviour
         Invoke("handletoubchi", 0.45f);
     }
 
+    void handletoubchi()
+    {
+        SoundManegers.SendMessage("SE_008");
+    }
+
 
     void sementoget()
     {
