@@ -37,13 +37,15 @@ namespace LostDOOORS.Tests
             throw new DirectoryNotFoundException("LostDOOORS.sln");
         }
 
-        /// <summary>A stage's walkthrough clears it: the next scene loads and pref Clear is set.</summary>
+        /// <summary>A stage's walkthrough clears it: the next scene loads and pref Clear is set, with every command taken.</summary>
         public static void Clears(int stage, string file = null)
         {
             var host = Walkthrough("Stage" + stage, file ?? "Stage" + stage.ToString("00") + ".txt");
             Assert.Equal("Stage" + (stage + 1), host.ActiveScene);
             Assert.Contains("pref Clear=" + (stage + 1), host.Log);
             Assert.Equal(stage + 1, PlayerPrefs.GetInt("Clear"));
+            Assert.DoesNotContain(host.Log, line => line.StartsWith("error") || line.EndsWith(" is not there")
+                || line.EndsWith(" has no drag handler") || line.EndsWith(" takes no tap"));
         }
 
         public static int Count(this GameHost host, string line)

@@ -17,11 +17,7 @@ namespace LostDOOORS.Tests
         [InlineData(48)]
         public void WalkthroughClears(int stage)
         {
-            var host = Play.Walkthrough("Stage" + stage, "Stage" + stage + ".txt");
-            Assert.Equal("Stage" + (stage + 1), host.ActiveScene);
-            Assert.Contains("pref Clear=" + (stage + 1), host.Log);
-            Assert.DoesNotContain(host.Log, line => line.StartsWith("error") || line.EndsWith(" is not there")
-                || line.EndsWith(" has no drag handler") || line.EndsWith(" takes no tap"));
+            Play.Clears(stage);
         }
 
         const string Stage47WrongOrder =
