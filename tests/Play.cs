@@ -37,13 +37,15 @@ namespace LostDOOORS.Tests
             throw new DirectoryNotFoundException("LostDOOORS.sln");
         }
 
-        /// <summary>A stage's walkthrough clears it: the next scene loads and pref Clear is set, with every command taken.</summary>
-        public static void Clears(int stage, string file = null)
+        /// <summary>A stage's walkthrough clears it: the next scene loads and pref Clear is set (through the
+        /// interstitial on the way to Stage11, 21, 31 and 41), with every command taken.</summary>
+        public static void Clears(int stage)
         {
-            var host = Walkthrough("Stage" + stage, file ?? "Stage" + stage.ToString("00") + ".txt");
+            var host = Walkthrough("Stage" + stage, "Stage" + stage.ToString("00") + ".txt");
             Assert.Equal("Stage" + (stage + 1), host.ActiveScene);
             Assert.Contains("pref Clear=" + (stage + 1), host.Log);
             Assert.Equal(stage + 1, PlayerPrefs.GetInt("Clear"));
+            if ((stage + 1) % 10 == 1) Assert.Contains("ad interstitial shown", host.Log);
             Assert.DoesNotContain(host.Log, line => line.StartsWith("error") || line.EndsWith(" is not there")
                 || line.EndsWith(" has no drag handler") || line.EndsWith(" takes no tap"));
         }

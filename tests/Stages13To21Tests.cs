@@ -14,19 +14,11 @@ namespace LostDOOORS.Tests
         [InlineData(17)]
         [InlineData(18)]
         [InlineData(19)]
+        [InlineData(20)]
         [InlineData(21)]
         public void WalkthroughClears(int stage)
         {
             Play.Clears(stage);
-        }
-
-        [Fact]
-        public void Stage20ClearsThroughTheInterstitial()
-        {
-            var host = Play.Walkthrough("Stage20", "Stage20.txt");
-            Assert.Equal("Stage21", host.ActiveScene);
-            Assert.Equal(21, PlayerPrefs.GetInt("Clear"));
-            Assert.Contains("ad interstitial shown", host.Log);
         }
 
         static string Taps(string name, int count)

@@ -15,18 +15,10 @@ namespace LostDOOORS.Tests
         [InlineData(27)]
         [InlineData(28)]
         [InlineData(29)]
+        [InlineData(30)]
         public void WalkthroughClears(int stage)
         {
             Play.Clears(stage);
-        }
-
-        [Fact]
-        public void Stage30WalkthroughClearsThroughTheInterstitial()
-        {
-            var host = Play.Walkthrough("Stage30", "Stage30.txt");
-            Assert.Equal("Stage31", host.ActiveScene);
-            Assert.Equal(31, PlayerPrefs.GetInt("Clear"));
-            Assert.Contains("ad interstitial shown", host.Log);
         }
 
         [Fact]
