@@ -189,7 +189,7 @@ namespace LostDOOORS.Host
             var camera = Camera.main;
             Vector3 screen = camera == null ? Vector3.zero : camera.WorldToScreenPoint(go.transform.position);
             Input.mousePosition = new Vector3(screen.x, screen.y, 0);
-            return new PointerEventData { position = Input.mousePosition, pressPosition = Input.mousePosition };
+            return new PointerEventData { position = Input.mousePosition };
         }
 
         public void Hit(string name, string other)

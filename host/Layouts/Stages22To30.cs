@@ -21,8 +21,7 @@ namespace LostDOOORS.Host
                 var drop = Resources.Prefab("shizuku0" + i);
                 if (drop.GetComponents<Stage23Triger1>().Length == 0) drop.AddComponent<Stage23Triger1>();
             }
-            var catcher = Add<DrugHandler01>("Fire");
-            catcher.tag = "Fire";
+            var catcher = Tag("Fire", "Fire").AddComponent<DrugHandler01>();
             catcher.Xsmall = -1.26f;
             catcher.Xbig = 1.26f;
             Lamps();

@@ -15,9 +15,9 @@ namespace DG.Tweening
 {
     using DG.Tweening.Core;
 
-    public enum Ease { Unset, Linear, InSine, OutSine, InOutSine, InQuad, OutQuad, InOutQuad, InCubic, OutCubic, InOutCubic, InQuart, OutQuart, InOutQuart, OutBounce }
+    public enum Ease { Linear, InOutSine, OutQuad, OutCubic, InQuart, OutQuart, OutBounce }
 
-    public enum RotateMode { Fast, FastBeyond360, WorldAxisAdd, LocalAxisAdd }
+    public enum RotateMode { Fast, FastBeyond360, LocalAxisAdd }
 
     public class Tween
     {
@@ -190,17 +190,10 @@ namespace DG.Tweening
             switch (ease)
             {
                 case Ease.Linear: return t;
-                case Ease.InSine: return 1f - (float)Math.Cos(t * Math.PI / 2);
-                case Ease.OutSine: return (float)Math.Sin(t * Math.PI / 2);
                 case Ease.InOutSine: return -0.5f * ((float)Math.Cos(Math.PI * t) - 1f);
-                case Ease.InQuad: return t * t;
-                case Ease.InOutQuad: return t < 0.5f ? 2 * t * t : 1 - 2 * (1 - t) * (1 - t);
-                case Ease.InCubic: return t * t * t;
                 case Ease.OutCubic: return 1 - (1 - t) * (1 - t) * (1 - t);
-                case Ease.InOutCubic: return t < 0.5f ? 4 * t * t * t : 1 - 4 * (1 - t) * (1 - t) * (1 - t);
                 case Ease.InQuart: return t * t * t * t;
                 case Ease.OutQuart: return 1 - (1 - t) * (1 - t) * (1 - t) * (1 - t);
-                case Ease.InOutQuart: return t < 0.5f ? 8 * t * t * t * t : 1 - 8 * (1 - t) * (1 - t) * (1 - t) * (1 - t);
                 case Ease.OutBounce: return Bounce(t);
                 default: return 1 - (1 - t) * (1 - t);
             }

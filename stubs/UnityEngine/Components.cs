@@ -32,21 +32,13 @@ namespace UnityEngine
         public static Vector3 gravity { get; set; } = new Vector3(0, -9.81f, 0);
     }
 
-    public enum ForceMode { Force = 0, Acceleration = 5, Impulse = 1, VelocityChange = 2 }
+    public enum ForceMode { Force = 0, Impulse = 1, VelocityChange = 2 }
 
-    [System.Flags]
-    public enum RigidbodyConstraints
-    {
-        None = 0, FreezePositionX = 2, FreezePositionY = 4, FreezePositionZ = 8,
-        FreezeRotationX = 16, FreezeRotationY = 32, FreezeRotationZ = 64,
-        FreezePosition = 14, FreezeRotation = 112, FreezeAll = 126
-    }
+    public enum RigidbodyConstraints { None = 0, FreezeAll = 126 }
 
     public class Rigidbody : Component
     {
         public RigidbodyConstraints constraints;
-        public bool isKinematic;
-        public bool useGravity = true;
         public Vector3 velocity;
         public Vector3 angularVelocity;
 
@@ -66,7 +58,6 @@ namespace UnityEngine
     public class Collider : Component
     {
         public bool enabled = true;
-        public bool isTrigger;
     }
 
     public class BoxCollider : Collider { }
@@ -88,12 +79,8 @@ namespace UnityEngine
 
     public class AudioSource : Behaviour
     {
-        public AudioClip clip;
-        public bool isPlaying { get; private set; }
-
         public void PlayOneShot(AudioClip clip) { Debug.Log("sound " + (clip == null ? "none" : clip.name)); }
-        public void Play() { isPlaying = true; Debug.Log("sound " + (clip == null ? "none" : clip.name)); }
-        public void Stop() { isPlaying = false; }
+        public void Stop() { }
     }
 
     public class Sprite : Object

@@ -309,7 +309,7 @@ namespace UnityEngine
     {
         public static float deltaTime { get { return 1f / Engine.FramesPerSecond; } }
         public static float time { get { return (float)Engine.now; } }
-        public static int frameCount { get; internal set; }
+        internal static int frameCount;
     }
 }
 

@@ -55,10 +55,7 @@ namespace UnityEngine
     {
         public GameObject gameObject { get; internal set; }
         public Transform transform { get { return gameObject.transform; } }
-        public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
         public T GetComponent<T>() where T : Component { return gameObject.GetComponent<T>(); }
-        public void SendMessage(string methodName) { gameObject.SendMessage(methodName); }
-        public void SendMessage(string methodName, object value) { gameObject.SendMessage(methodName, value); }
     }
 
     public class Behaviour : Component
@@ -95,8 +92,6 @@ namespace UnityEngine
             foreach (var r in routines) r.stopped = true;
             routines.Clear();
         }
-
-        public static void print(object message) { Debug.Log(message); }
     }
 
     public sealed class Coroutine { }
@@ -130,7 +125,6 @@ namespace UnityEngine
 
         public GameObject gameObject { get { return this; } }
         public bool activeSelf { get { return active; } }
-        public bool activeInHierarchy { get { return active; } }
 
         public void SetActive(bool value)
         {
@@ -145,8 +139,6 @@ namespace UnityEngine
                 foreach (var mb in components.OfType<MonoBehaviour>().ToList()) Engine.Awake(mb);
             }
         }
-
-        public bool CompareTag(string t) { return tag == t; }
 
         public T GetComponent<T>() where T : Component
         {

@@ -11,7 +11,6 @@ namespace UnityEngine
     public static class Debug
     {
         public static void Log(object message) { Application.Report(message?.ToString(), LogType.Log); }
-        public static void LogWarning(object message) { Application.Report(message?.ToString(), LogType.Warning); }
         public static void LogError(object message) { Application.Report(message?.ToString(), LogType.Error); }
     }
 
@@ -30,16 +29,14 @@ namespace UnityEngine
     {
         public static int width { get; private set; } = 1334;
         public static int height { get; private set; } = 750;
-        public static bool fullScreen { get; private set; }
 
         public static void SetResolution(int width, int height, bool fullscreen, int preferredRefreshRate)
         {
             Screen.width = width;
             Screen.height = height;
-            fullScreen = fullscreen;
         }
 
-        internal static void Reset() { width = 1334; height = 750; fullScreen = false; }
+        internal static void Reset() { width = 1334; height = 750; }
     }
 
     public static class Input

@@ -7,12 +7,10 @@ namespace UnityEngine
         Vector3 euler;
 
         public Vector3 localPosition { get; set; }
-        public Vector3 localScale { get; set; } = Vector3.one;
 
         public Vector3 position { get { return localPosition; } set { localPosition = value; } }
 
         public Vector3 localEulerAngles { get { return euler; } set { euler = Normalize(value); } }
-        public Vector3 eulerAngles { get { return euler; } set { euler = Normalize(value); } }
 
         public Quaternion localRotation { get { return Quaternion.Euler(euler); } set { euler = value.eulerAngles; } }
         public Quaternion rotation { get { return localRotation; } set { localRotation = value; } }
@@ -41,6 +39,5 @@ namespace UnityEngine
     public class RectTransform : Transform
     {
         public Vector3 anchoredPosition3D { get { return localPosition; } set { localPosition = value; } }
-        public Vector2 anchoredPosition { get { return localPosition; } set { localPosition = new Vector3(value.x, value.y, localPosition.z); } }
     }
 }
