@@ -43,7 +43,7 @@ namespace LostDOOORS.Host
                 for (int i = 1; i <= 5; i++)
                 {
                     Add<Image>("itemwaku0" + i);
-                    Sprites(Add<SpriteChanger>("itemwaku0" + i), 10);
+                    Sprites(Add<SpriteChanger>("itemwaku0" + i));
                 }
                 if (name == "Stage49") Add<SocialConnector.SocialConnectorPost>("Canvas");
                 typeof(Scenes).GetMethod(name, BindingFlags.Static | BindingFlags.NonPublic)?.Invoke(null, null);
@@ -92,13 +92,23 @@ namespace LostDOOORS.Host
             return go;
         }
 
-        /// <summary>Fills a changer's sprite fields Sp01..SpNN with sprites of those names.</summary>
-        static void Sprites(Component changer, int count)
+        /// <summary>Fills a changer's sprite fields Sp01..Sp10 with sprites of those names.</summary>
+        static void Sprites(Component changer)
         {
-            for (int i = 1; i <= count; i++)
+            for (int i = 1; i <= 10; i++)
             {
                 var field = changer.GetType().GetField("Sp" + i.ToString("00"));
                 field?.SetValue(changer, new Sprite("Sp" + i.ToString("00")));
+            }
+        }
+
+        /// <summary>Objects that show a sprite chosen by SpriteChanger2 (ChangeSp01..10).</summary>
+        static void Displays(params string[] names)
+        {
+            foreach (var name in names)
+            {
+                Add<SpriteRenderer>(name);
+                Sprites(Add<SpriteChanger2>(name));
             }
         }
 

@@ -8,12 +8,12 @@ namespace LostDOOORS.Host
     {
         static void Stage13()
         {
-            Wheels();
+            Displays("num001", "num002", "num003", "num004");
         }
 
         static void Stage15()
         {
-            Wheels();
+            Displays("num001", "num002", "num003", "num004");
             Add<BoxCollider>("toub02").enabled = false;
         }
 
@@ -25,18 +25,8 @@ namespace LostDOOORS.Host
 
         static void Stage20()
         {
-            Wheels();
+            Displays("num001", "num002", "num003", "num004");
             Add<BoxCollider>("toub03").enabled = false;
-        }
-
-        /// <summary>num001..num004: a digit each, shown by SpriteChanger2 (ChangeSp01..10: 1..9, 0).</summary>
-        static void Wheels()
-        {
-            for (int i = 1; i <= 4; i++)
-            {
-                Add<SpriteRenderer>("num00" + i);
-                Sprites(Add<SpriteChanger2>("num00" + i), 10);
-            }
         }
     }
 }

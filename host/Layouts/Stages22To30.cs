@@ -24,7 +24,7 @@ namespace LostDOOORS.Host
             var catcher = Tag("Fire", "Fire").AddComponent<DrugHandler01>();
             catcher.Xsmall = -1.26f;
             catcher.Xbig = 1.26f;
-            Lamps();
+            Displays("maruns");
         }
 
         static void Stage25()
@@ -39,14 +39,7 @@ namespace LostDOOORS.Host
 
         static void Stage28()
         {
-            Lamps();
-        }
-
-        /// <summary>The row of lamps that shows how far a sequence has gone.</summary>
-        static void Lamps()
-        {
-            Add<SpriteRenderer>("maruns");
-            Sprites(Add<SpriteChanger2>("maruns"), 8);
+            Displays("maruns");
         }
     }
 }

@@ -8,11 +8,7 @@ namespace LostDOOORS.Host
     {
         static void Stage31()
         {
-            for (int i = 1; i <= 5; i++)
-            {
-                Add<SpriteRenderer>("btn0" + i + "m");
-                Sprites(Add<SpriteChanger2>("btn0" + i + "m"), 4);
-            }
+            Displays("btn01m", "btn02m", "btn03m", "btn04m", "btn05m");
         }
 
         static void Stage34()
@@ -32,8 +28,7 @@ namespace LostDOOORS.Host
             for (int i = 1; i <= 4; i++) Add<Stage37Rotation>("doronh" + i);
             for (int i = 1; i <= 7; i++) Add<Stage37Triger>("target0" + i);
             for (int i = 1; i <= 5; i++) Add<ClickHandler4>("rimobtn" + i);
-            Add<SpriteRenderer>("maruns");
-            Sprites(Add<SpriteChanger2>("maruns"), 8);
+            Displays("maruns");
         }
 
         static void Stage38()

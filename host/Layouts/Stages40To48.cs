@@ -15,11 +15,7 @@ namespace LostDOOORS.Host
 
         static void Stage43()
         {
-            for (int i = 1; i <= 4; i++)
-            {
-                Add<SpriteRenderer>("num00" + i);
-                Sprites(Add<SpriteChanger2>("num00" + i), 10);
-            }
+            Displays("num001", "num002", "num003", "num004");
         }
 
         static void Stage44()
@@ -27,20 +23,12 @@ namespace LostDOOORS.Host
             var wall = Add<DrugHandler03>("iwakabes");
             wall.Xsmall = 0;
             wall.Xbig = 9;
-            for (int i = 1; i <= 5; i++)
-            {
-                Add<SpriteRenderer>("btn0" + i + "m");
-                Sprites(Add<SpriteChanger2>("btn0" + i + "m"), 5);
-            }
+            Displays("btn01m", "btn02m", "btn03m", "btn04m", "btn05m");
         }
 
         static void Stage45()
         {
-            for (int i = 1; i <= 5; i++)
-            {
-                Add<SpriteRenderer>("btn0" + i + "m");
-                Sprites(Add<SpriteChanger2>("btn0" + i + "m"), 5);
-            }
+            Displays("btn01m", "btn02m", "btn03m", "btn04m", "btn05m");
         }
 
         static void Stage46()
@@ -55,8 +43,7 @@ namespace LostDOOORS.Host
 
         static void Stage47()
         {
-            Add<SpriteRenderer>("maruns");
-            Sprites(Add<SpriteChanger2>("maruns"), 8);
+            Displays("maruns");
         }
     }
 }
