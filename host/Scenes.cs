@@ -10,11 +10,6 @@ namespace LostDOOORS.Host
 {
     static partial class Scenes
     {
-        static Scenes()
-        {
-            Resources.filler = FillPrefab;
-        }
-
         public static void Lay(Scene scene, LoadSceneMode mode)
         {
             Resources.filler = FillPrefab;
