@@ -46,19 +46,13 @@ namespace LostDOOORS.Tests
             "ochicoin: active, position (-3.34, 2.4, -1.4), rotation (0, 0, 0)")]
         [InlineData("Stage30", "press MainCamera ItemSelect04\nclick toub03\nwait 2.2\nshow dainose02",
             "dainose02: active, position (0, 0.02, 0), rotation (0, 0, 0)")]
-        public void WrongItemIsRefused(string scene, string commands, string heard)
-        {
-            Heard(Play.Scene(scene, commands), heard, null);
-        }
-
-        [Theory]
         [InlineData("Stage26", "tilt 0 3 0\nwait 0.2\ntilt 0 0 -1\nwait 0.3\ntilt 0 3 0\nwait 0.1\ntilt 0 0 -1\nwait 0.3\ntilt 0 3 0\nwait 0.1\ntilt 0 0 -1\nwait 0.3\ntilt 0 3 0\nwait 0.1\ntilt 0 0 -1\nwait 1.2\nclick okeoke\nshow okeoke",
             "okeoke: active, position (-0.2, 0, 0), rotation (0, 0, 0)")]
         [InlineData("Stage27", "click guru04\nwait 0.4\nclick totte01\nwait 1\nshow movingyuka",
             "movingyuka: active, position (0, 0, 0), rotation (0, 0, 0)")]
         [InlineData("Stage28", "tilt 0 1 0\nwait 0.1\ntilt 0 0 -1\nwait 2.3\ntilt 0 1 0\nwait 0.5\ntilt 1 0 0\nwait 0.5\nshow maruns",
             "maruns: active, position (0, 0, 0), rotation (0, 0, 0), colour RGBA(1, 1, 1, 1), sprite Sp01")]
-        public void LockHolds(string scene, string commands, string heard)
+        public void WrongItemIsRefusedAndLockHolds(string scene, string commands, string heard)
         {
             Heard(Play.Scene(scene, commands), heard, null);
         }
