@@ -21,7 +21,7 @@ namespace LostDOOORS.Tests
             return host;
         }
 
-        /// <summary>Boots the scene and plays a walkthrough of ../shared/walkthroughs.</summary>
+        /// <summary>Boots the scene and plays a walkthrough of tests/walkthroughs, beside the solution.</summary>
         public static GameHost Walkthrough(string scene, string file, string more = "")
         {
             return Scene(scene, File.ReadAllText(Path.Combine(WalkthroughFolder(), file)) + "\n" + more);
@@ -32,7 +32,7 @@ namespace LostDOOORS.Tests
             for (var dir = new DirectoryInfo(AppContext.BaseDirectory); dir != null; dir = dir.Parent)
             {
                 if (File.Exists(Path.Combine(dir.FullName, "LostDOOORS.sln")))
-                    return Path.Combine(dir.Parent.FullName, "shared", "walkthroughs");
+                    return Path.Combine(dir.FullName, "tests", "walkthroughs");
             }
             throw new DirectoryNotFoundException("LostDOOORS.sln");
         }
