@@ -1,3 +1,4 @@
+using System.Linq;
 using LostDOOORS.Host;
 using UnityEngine;
 using Xunit;
@@ -55,6 +56,17 @@ namespace LostDOOORS.Tests
         public void WrongItemIsRefusedAndLockHolds(string scene, string commands, string heard)
         {
             Heard(Play.Scene(scene, commands), heard, null);
+        }
+
+        /// <summary>The handle pulled while a gear is still turning away from the answer does not lock
+        /// the gears: they can be set right again and the floor moves.</summary>
+        [Fact]
+        public void Stage27HandleDuringAGearTurnLeavesTheGearsFree()
+        {
+            string Turns(string gears) => string.Concat(gears.Split(' ').Select(g => "click " + g + "\nwait 0.4\n"));
+            var host = Play.Scene("Stage27", Turns("guru02 guru02 guru03 guru03 guru03 guru04 guru04 guru04")
+                + "click guru02\nclick totte01\nwait 1\n" + Turns("guru02 guru02 guru02") + "click totte01\nwait 1.6\nshow movingyuka");
+            Assert.Contains("movingyuka: active, position (0, 0, 2.31), rotation (0, 0, 0)", host.Log);
         }
 
         static void Heard(GameHost host, string heard, string notHeard)

@@ -181,7 +181,7 @@ public class Stage27 : MonoBehaviour {
 		if (totte_active == false) {
 			totte_active = true;
 
-			if (guruawase) {
+			if (guruawase && !gurupush01) {
 				GameObject.Find ("guru02").GetComponent<MeshCollider> ().enabled = false;
 				GameObject.Find ("guru03").GetComponent<MeshCollider> ().enabled = false;
 				GameObject.Find ("guru04").GetComponent<MeshCollider> ().enabled = false;
