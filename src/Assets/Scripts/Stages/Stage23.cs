@@ -85,7 +85,7 @@ public class Stage23 : MonoBehaviour
     void onTimer()
     {
         GameObject shiz01 = (GameObject)Resources.Load("shizuku01");
-        GameObject para01 = Instantiate(shiz01, new Vector3(-1.26f, 4.4f, -18f), Quaternion.identity);
+        Instantiate(shiz01, new Vector3(-1.26f, 4.4f, -18f), Quaternion.identity);
 
         Invoke("okure1", 1f);
         Invoke("okure2", 2f);
@@ -95,17 +95,17 @@ public class Stage23 : MonoBehaviour
     void okure1()
     {
         GameObject shiz01 = (GameObject)Resources.Load("shizuku03");
-        GameObject para01 = Instantiate(shiz01, new Vector3(0.42f, 4.4f, -18f), Quaternion.identity);
+        Instantiate(shiz01, new Vector3(0.42f, 4.4f, -18f), Quaternion.identity);
     }
     void okure2()
     {
         GameObject shiz01 = (GameObject)Resources.Load("shizuku02");
-        GameObject para01 = Instantiate(shiz01, new Vector3(-0.42f, 4.4f, -18f), Quaternion.identity);
+        Instantiate(shiz01, new Vector3(-0.42f, 4.4f, -18f), Quaternion.identity);
     }
     void okure3()
     {
         GameObject shiz01 = (GameObject)Resources.Load("shizuku04");
-        GameObject para01 = Instantiate(shiz01, new Vector3(1.26f, 4.4f, -18f), Quaternion.identity);
+        Instantiate(shiz01, new Vector3(1.26f, 4.4f, -18f), Quaternion.identity);
     }
 
     void totte01()

@@ -24,25 +24,25 @@ public class Stage23Triger1 : MonoBehaviour
             if (myname == "shizuku01(Clone)")
             {
                 GameObject Rip01 = (GameObject)Resources.Load("Ripples01");
-                GameObject para01 = Instantiate(Rip01, new Vector3(-1.26f, 0.11f, -18f), Quaternion.identity);
+                Instantiate(Rip01, new Vector3(-1.26f, 0.11f, -18f), Quaternion.identity);
                 Destroy(this.gameObject, 0);
             }
             else if (myname == "shizuku02(Clone)")
             {
                 GameObject Rip02 = (GameObject)Resources.Load("Ripples02");
-                GameObject para01 = Instantiate(Rip02, new Vector3(-0.42f, 0.11f, -18f), Quaternion.identity);
+                Instantiate(Rip02, new Vector3(-0.42f, 0.11f, -18f), Quaternion.identity);
                 Destroy(this.gameObject, 0);
             }
             else if (myname == "shizuku03(Clone)")
             {
                 GameObject Rip03 = (GameObject)Resources.Load("Ripples03");
-                GameObject para01 = Instantiate(Rip03, new Vector3(0.42f, 0.11f, -18f), Quaternion.identity);
+                Instantiate(Rip03, new Vector3(0.42f, 0.11f, -18f), Quaternion.identity);
                 Destroy(this.gameObject, 0);
             }
             else if (myname == "shizuku04(Clone)")
             {
                 GameObject Rip04 = (GameObject)Resources.Load("Ripples04");
-                GameObject para01 = Instantiate(Rip04, new Vector3(1.26f, 0.11f, -18f), Quaternion.identity);
+                Instantiate(Rip04, new Vector3(1.26f, 0.11f, -18f), Quaternion.identity);
                 Destroy(this.gameObject, 0);
             }
         }

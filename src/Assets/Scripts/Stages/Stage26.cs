@@ -197,7 +197,7 @@ public class Stage26 : MonoBehaviour {
 			Destroy (GameObject.Find ("toub06"));
 
 			GameObject Pbig = (GameObject)Resources.Load("BigSplash2");
-			GameObject Nbig = Instantiate(Pbig, new Vector3(-1.6f, -0.39f, -15), Quaternion.identity);
+			Instantiate(Pbig, new Vector3(-1.6f, -0.39f, -15), Quaternion.identity);
 		}
 	}
 
@@ -355,9 +355,9 @@ public class Stage26 : MonoBehaviour {
 			SoundManegers.SendMessage ("SE_003");
 			SoundManegers.SendMessage ("SE_024");
 			GameObject Pf = (GameObject)Resources.Load ("kemuri01");
-			GameObject Nf = Instantiate (Pf, new Vector3 (0, 0, -2), Quaternion.identity);
+			Instantiate (Pf, new Vector3 (0, 0, -2), Quaternion.identity);
 			GameObject Pb = (GameObject)Resources.Load ("BigSplash2");
-			GameObject Nb = Instantiate (Pb, new Vector3 (0, -0.1f, -1.5f), Quaternion.identity);
+			Instantiate (Pb, new Vector3 (0, -0.1f, -1.5f), Quaternion.identity);
 			Destroy (GameObject.Find ("FireMobilebig"));
 
 			clearflug = true;

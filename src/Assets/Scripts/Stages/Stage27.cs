@@ -353,10 +353,10 @@ public class Stage27 : MonoBehaviour {
 			GameObject.Find ("nekko004").GetComponent<Rigidbody> ().constraints = RigidbodyConstraints.None;
 
 			GameObject Pb = (GameObject)Resources.Load("ExplosionMobile3");
-			GameObject Nb = Instantiate(Pb, new Vector3(0, 3, 0), Quaternion.identity);
+			Instantiate(Pb, new Vector3(0, 3, 0), Quaternion.identity);
 
 			GameObject Ps = (GameObject)Resources.Load("setudan");
-			GameObject Ns = Instantiate(Ps, new Vector3(0, 3, -2), Quaternion.identity);
+			Instantiate(Ps, new Vector3(0, 3, -2), Quaternion.identity);
 			Invoke ("toub03chi", 0.8f);
 		}
 	}
