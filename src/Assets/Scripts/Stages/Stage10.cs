@@ -131,8 +131,8 @@ public class Stage10 : MonoBehaviour {
 	}
 	void Chi2(){
 		SoundManegers.SendMessage ("SE_011");
-		GameObject gato4 = GameObject.Find ("dainose02");
-		gato4.transform.DOLocalMove (new Vector3 (gato4.transform.localPosition.x, gato4.transform.localPosition.y+ 0.1f, gato4.transform.localPosition.z), 0.4f);
+		GameObject dainose = GameObject.Find ("dainose02");
+		dainose.transform.DOLocalMove (new Vector3 (dainose.transform.localPosition.x, dainose.transform.localPosition.y+ 0.1f, dainose.transform.localPosition.z), 0.4f);
 		GameObject sig1 = GameObject.Find ("signal01");
 		sig1.GetComponent<SpriteRenderer> ().color = new Color (0.1f, 0.9f, 0, 1);
 		GameObject sig2 = GameObject.Find ("signal02");

@@ -73,8 +73,8 @@ public class Stage14 : MonoBehaviour {
 					seikai1 = 1; //2で着脱OK
 					SoundManegers.SendMessage ("SE_004");
 
-					GameObject houseki02a = GameObject.Find ("houseki01a");//1-1の宝石をアクティブ化
-					houseki02a.transform.localPosition = new Vector3 (0.0f, 1.715f, 0.0f);
+					GameObject houseki = GameObject.Find ("houseki01a");//1-1の宝石をアクティブ化
+					houseki.transform.localPosition = new Vector3 (0.0f, 1.715f, 0.0f);
 					Item02 = 3;
 					itemwaku02.GetComponent<Image> ().color = new Color (1.0f, 1.0f, 1.0f, 0.2f);
 					itemwakuChoice.GetComponent<RectTransform> ().anchoredPosition3D = new Vector3 (0.0f, -1000, 0.0f);//GUIの選択を戻す
@@ -86,8 +86,8 @@ public class Stage14 : MonoBehaviour {
 					seikai1 = 2;
 					SoundManegers.SendMessage ("SE_004");
 
-					GameObject houseki02a = GameObject.Find ("houseki02a");
-					houseki02a.transform.localPosition = new Vector3 (0.0f, 1.715f, 0.0f);
+					GameObject houseki = GameObject.Find ("houseki");
+					houseki.transform.localPosition = new Vector3 (0.0f, 1.715f, 0.0f);
 					Item03 = 3;
 					itemwaku03.GetComponent<Image> ().color = new Color (1.0f, 1.0f, 1.0f, 0.2f);
 					itemwakuChoice.GetComponent<RectTransform> ().anchoredPosition3D = new Vector3 (0.0f, -1000, 0.0f);
@@ -99,8 +99,8 @@ public class Stage14 : MonoBehaviour {
 					seikai1 = 3;
 					SoundManegers.SendMessage ("SE_004");
 
-					GameObject houseki02a = GameObject.Find ("houseki03a");
-					houseki02a.transform.localPosition = new Vector3 (0.0f, 1.715f, 0.0f);
+					GameObject houseki = GameObject.Find ("houseki03a");
+					houseki.transform.localPosition = new Vector3 (0.0f, 1.715f, 0.0f);
 					Item04 = 3;
 					itemwaku04.GetComponent<Image> ().color = new Color (1.0f, 1.0f, 1.0f, 0.2f);
 					itemwakuChoice.GetComponent<RectTransform> ().anchoredPosition3D = new Vector3 (0.0f, -1000, 0.0f);
@@ -118,8 +118,8 @@ public class Stage14 : MonoBehaviour {
 				seikai1 = 0;
 				SoundManegers.SendMessage ("SE_007");
 
-				GameObject houseki02a = GameObject.Find ("houseki01a");//5-1の宝石を戻す
-				houseki02a.transform.localPosition = new Vector3 (0.0f, -10, 0.0f);
+				GameObject houseki = GameObject.Find ("houseki01a");//5-1の宝石を戻す
+				houseki.transform.localPosition = new Vector3 (0.0f, -10, 0.0f);
 
 				Item02 = 1;
 				itemwaku02.GetComponent<Image> ().color = new Color (1.0f, 1.0f, 1.0f, 1.0f);
@@ -128,8 +128,8 @@ public class Stage14 : MonoBehaviour {
 			}else if (seikai1 == 2) {
 				seikai1 = 0;
 				SoundManegers.SendMessage ("SE_007");
-				GameObject houseki02a = GameObject.Find ("houseki02a");
-				houseki02a.transform.localPosition = new Vector3 (0.0f, -10, 0.0f);
+				GameObject houseki = GameObject.Find ("houseki");
+				houseki.transform.localPosition = new Vector3 (0.0f, -10, 0.0f);
 
 				Item03 = 1;
 				itemwaku03.GetComponent<Image> ().color = new Color (1.0f, 1.0f, 1.0f, 1.0f);
@@ -138,8 +138,8 @@ public class Stage14 : MonoBehaviour {
 			}else if (seikai1 == 3) {
 				seikai1 = 0;
 				SoundManegers.SendMessage ("SE_007");
-				GameObject houseki02a = GameObject.Find ("houseki03a");
-				houseki02a.transform.localPosition = new Vector3 (0.0f, -10, 0.0f);
+				GameObject houseki = GameObject.Find ("houseki03a");
+				houseki.transform.localPosition = new Vector3 (0.0f, -10, 0.0f);
 
 				Item04 = 1;
 				itemwaku04.GetComponent<Image> ().color = new Color (1.0f, 1.0f, 1.0f, 1.0f);
@@ -157,8 +157,8 @@ public class Stage14 : MonoBehaviour {
 					seikai2 = 1; //2で着脱OK
 					SoundManegers.SendMessage ("SE_004");
 
-					GameObject houseki02a = GameObject.Find ("houseki01b");//1-1の宝石をアクティブ化
-					houseki02a.transform.localPosition = new Vector3 (0.0f, 1.715f, 0.0f);
+					GameObject houseki = GameObject.Find ("houseki01b");//1-1の宝石をアクティブ化
+					houseki.transform.localPosition = new Vector3 (0.0f, 1.715f, 0.0f);
 					Item02 = 3;
 					itemwaku02.GetComponent<Image> ().color = new Color (1.0f, 1.0f, 1.0f, 0.2f);
 					itemwakuChoice.GetComponent<RectTransform> ().anchoredPosition3D = new Vector3 (0.0f, -1000, 0.0f);//GUIの選択を戻す
@@ -170,8 +170,8 @@ public class Stage14 : MonoBehaviour {
 					seikai2 = 2;
 					SoundManegers.SendMessage ("SE_004");
 
-					GameObject houseki02a = GameObject.Find ("houseki02b");
-					houseki02a.transform.localPosition = new Vector3 (0.0f, 1.715f, 0.0f);
+					GameObject houseki = GameObject.Find ("houseki02b");
+					houseki.transform.localPosition = new Vector3 (0.0f, 1.715f, 0.0f);
 					Item03 = 3;
 					itemwaku03.GetComponent<Image> ().color = new Color (1.0f, 1.0f, 1.0f, 0.2f);
 					itemwakuChoice.GetComponent<RectTransform> ().anchoredPosition3D = new Vector3 (0.0f, -1000, 0.0f);
@@ -183,8 +183,8 @@ public class Stage14 : MonoBehaviour {
 					seikai2 = 3;
 					SoundManegers.SendMessage ("SE_004");
 
-					GameObject houseki02a = GameObject.Find ("houseki03b");
-					houseki02a.transform.localPosition = new Vector3 (0.0f, 1.715f, 0.0f);
+					GameObject houseki = GameObject.Find ("houseki03b");
+					houseki.transform.localPosition = new Vector3 (0.0f, 1.715f, 0.0f);
 					Item04 = 3;
 					itemwaku04.GetComponent<Image> ().color = new Color (1.0f, 1.0f, 1.0f, 0.2f);
 					itemwakuChoice.GetComponent<RectTransform> ().anchoredPosition3D = new Vector3 (0.0f, -1000, 0.0f);
@@ -202,8 +202,8 @@ public class Stage14 : MonoBehaviour {
 				seikai2 = 0;
 				SoundManegers.SendMessage ("SE_007");
 
-				GameObject houseki02a = GameObject.Find ("houseki01b");//5-1の宝石を戻す
-				houseki02a.transform.localPosition = new Vector3 (0.0f, -10, 0.0f);
+				GameObject houseki = GameObject.Find ("houseki01b");//5-1の宝石を戻す
+				houseki.transform.localPosition = new Vector3 (0.0f, -10, 0.0f);
 
 				Item02 = 1;
 				itemwaku02.GetComponent<Image> ().color = new Color (1.0f, 1.0f, 1.0f, 1.0f);
@@ -212,8 +212,8 @@ public class Stage14 : MonoBehaviour {
 			}else if (seikai2 == 2) {
 				seikai2 = 0;
 				SoundManegers.SendMessage ("SE_007");
-				GameObject houseki02a = GameObject.Find ("houseki02b");
-				houseki02a.transform.localPosition = new Vector3 (0.0f, -10, 0.0f);
+				GameObject houseki = GameObject.Find ("houseki02b");
+				houseki.transform.localPosition = new Vector3 (0.0f, -10, 0.0f);
 
 				Item03 = 1;
 				itemwaku03.GetComponent<Image> ().color = new Color (1.0f, 1.0f, 1.0f, 1.0f);
@@ -222,8 +222,8 @@ public class Stage14 : MonoBehaviour {
 			}else if (seikai2 == 3) {
 				seikai2 = 0;
 				SoundManegers.SendMessage ("SE_007");
-				GameObject houseki02a = GameObject.Find ("houseki03b");
-				houseki02a.transform.localPosition = new Vector3 (0.0f, -10, 0.0f);
+				GameObject houseki = GameObject.Find ("houseki03b");
+				houseki.transform.localPosition = new Vector3 (0.0f, -10, 0.0f);
 
 				Item04 = 1;
 				itemwaku04.GetComponent<Image> ().color = new Color (1.0f, 1.0f, 1.0f, 1.0f);
@@ -241,8 +241,8 @@ public class Stage14 : MonoBehaviour {
 					seikai3 = 1; //2で着脱OK
 					SoundManegers.SendMessage ("SE_004");
 
-					GameObject houseki02a = GameObject.Find ("houseki01c");//1-1の宝石をアクティブ化
-					houseki02a.transform.localPosition = new Vector3 (0.0f, 1.715f, 0.0f);
+					GameObject houseki = GameObject.Find ("houseki01c");//1-1の宝石をアクティブ化
+					houseki.transform.localPosition = new Vector3 (0.0f, 1.715f, 0.0f);
 					Item02 = 3;
 					itemwaku02.GetComponent<Image> ().color = new Color (1.0f, 1.0f, 1.0f, 0.2f);
 					itemwakuChoice.GetComponent<RectTransform> ().anchoredPosition3D = new Vector3 (0.0f, -1000, 0.0f);//GUIの選択を戻す
@@ -254,8 +254,8 @@ public class Stage14 : MonoBehaviour {
 					seikai3 = 2;
 					SoundManegers.SendMessage ("SE_004");
 
-					GameObject houseki02a = GameObject.Find ("houseki02c");
-					houseki02a.transform.localPosition = new Vector3 (0.0f, 1.715f, 0.0f);
+					GameObject houseki = GameObject.Find ("houseki02c");
+					houseki.transform.localPosition = new Vector3 (0.0f, 1.715f, 0.0f);
 					Item03 = 3;
 					itemwaku03.GetComponent<Image> ().color = new Color (1.0f, 1.0f, 1.0f, 0.2f);
 					itemwakuChoice.GetComponent<RectTransform> ().anchoredPosition3D = new Vector3 (0.0f, -1000, 0.0f);
@@ -267,8 +267,8 @@ public class Stage14 : MonoBehaviour {
 					seikai3 = 3;
 					SoundManegers.SendMessage ("SE_004");
 
-					GameObject houseki02a = GameObject.Find ("houseki03c");
-					houseki02a.transform.localPosition = new Vector3 (0.0f, 1.715f, 0.0f);
+					GameObject houseki = GameObject.Find ("houseki03c");
+					houseki.transform.localPosition = new Vector3 (0.0f, 1.715f, 0.0f);
 					Item04 = 3;
 					itemwaku04.GetComponent<Image> ().color = new Color (1.0f, 1.0f, 1.0f, 0.2f);
 					itemwakuChoice.GetComponent<RectTransform> ().anchoredPosition3D = new Vector3 (0.0f, -1000, 0.0f);
@@ -286,8 +286,8 @@ public class Stage14 : MonoBehaviour {
 				seikai3 = 0;
 				SoundManegers.SendMessage ("SE_007");
 
-				GameObject houseki02a = GameObject.Find ("houseki01c");//5-1の宝石を戻す
-				houseki02a.transform.localPosition = new Vector3 (0.0f, -10, 0.0f);
+				GameObject houseki = GameObject.Find ("houseki01c");//5-1の宝石を戻す
+				houseki.transform.localPosition = new Vector3 (0.0f, -10, 0.0f);
 
 				Item02 = 1;
 				itemwaku02.GetComponent<Image> ().color = new Color (1.0f, 1.0f, 1.0f, 1.0f);
@@ -296,8 +296,8 @@ public class Stage14 : MonoBehaviour {
 			}else if (seikai3 == 2) {
 				seikai3 = 0;
 				SoundManegers.SendMessage ("SE_007");
-				GameObject houseki02a = GameObject.Find ("houseki02c");
-				houseki02a.transform.localPosition = new Vector3 (0.0f, -10, 0.0f);
+				GameObject houseki = GameObject.Find ("houseki02c");
+				houseki.transform.localPosition = new Vector3 (0.0f, -10, 0.0f);
 
 				Item03 = 1;
 				itemwaku03.GetComponent<Image> ().color = new Color (1.0f, 1.0f, 1.0f, 1.0f);
@@ -306,8 +306,8 @@ public class Stage14 : MonoBehaviour {
 			}else if (seikai3 == 3) {
 				seikai3 = 0;
 				SoundManegers.SendMessage ("SE_007");
-				GameObject houseki02a = GameObject.Find ("houseki03c");
-				houseki02a.transform.localPosition = new Vector3 (0.0f, -10, 0.0f);
+				GameObject houseki = GameObject.Find ("houseki03c");
+				houseki.transform.localPosition = new Vector3 (0.0f, -10, 0.0f);
 
 				Item04 = 1;
 				itemwaku04.GetComponent<Image> ().color = new Color (1.0f, 1.0f, 1.0f, 1.0f);

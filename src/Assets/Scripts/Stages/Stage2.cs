@@ -100,16 +100,16 @@ public class Stage2 : MonoBehaviour
     {
         SoundManegers.SendMessage("SE_011");
 
-        GameObject soobutsu01 = GameObject.Find("dainose02");
-        soobutsu01.transform.DOLocalMove(new Vector3(soobutsu01.transform.localPosition.x, soobutsu01.transform.localPosition.y + 0.1f, soobutsu01.transform.localPosition.z), 0.4f);
+        GameObject dainose = GameObject.Find("dainose02");
+        dainose.transform.DOLocalMove(new Vector3(dainose.transform.localPosition.x, dainose.transform.localPosition.y + 0.1f, dainose.transform.localPosition.z), 0.4f);
 
-        GameObject soobutsu02 = GameObject.Find("signal01");
-        soobutsu02.GetComponent<SpriteRenderer>().color = new Color(0.1f, 0.9f, 0f, 1f);
+        GameObject signal01 = GameObject.Find("signal01");
+        signal01.GetComponent<SpriteRenderer>().color = new Color(0.1f, 0.9f, 0f, 1f);
 
-        GameObject soobutsu03 = GameObject.Find("signal02");
-        GameObject soobutsu04 = GameObject.Find("signal03");
-        soobutsu03.GetComponent<SpriteRenderer>().color = new Color(0.1f, 0.9f, 0f, 1f);
-        soobutsu04.GetComponent<SpriteRenderer>().color = new Color(0.1f, 0.9f, 0f, 1f);
+        GameObject signal02 = GameObject.Find("signal02");
+        GameObject signal03 = GameObject.Find("signal03");
+        signal02.GetComponent<SpriteRenderer>().color = new Color(0.1f, 0.9f, 0f, 1f);
+        signal03.GetComponent<SpriteRenderer>().color = new Color(0.1f, 0.9f, 0f, 1f);
     }
 
 

@@ -137,8 +137,8 @@ public class Stage22 : MonoBehaviour
     {
         SoundManegers.SendMessage("SE_011");
         Destroy(GameObject.Find("red"));
-        GameObject para = GameObject.Find("green");
-        para.transform.localPosition = new Vector3(-3.9f, 3.9f, -2.096f);
+        GameObject green = GameObject.Find("green");
+        green.transform.localPosition = new Vector3(-3.9f, 3.9f, -2.096f);
 
         setflug = true;
     }
@@ -331,15 +331,15 @@ public class Stage22 : MonoBehaviour
             GameObject.Find("handletoub").GetComponent<BoxCollider>().enabled = false;
 
             SoundManegers.SendMessage("SE_011");
-            GameObject fist = GameObject.Find("futa");
-            fist.transform.DOLocalRotate(new Vector3(-90f, 0, 0), 0.5f).SetEase(Ease.InOutSine);
+            GameObject futa = GameObject.Find("futa");
+            futa.transform.DOLocalRotate(new Vector3(-90f, 0, 0), 0.5f).SetEase(Ease.InOutSine);
             Invoke("handletoubchi", 0.45f);
         }
         else
         {
             SoundManegers.SendMessage("SE_004");
-            GameObject fist = GameObject.Find("futa");
-            fist.transform.DOLocalRotate(new Vector3(-1f, 0, 0), 0.05f).SetEase(Ease.InOutSine);
+            GameObject futa = GameObject.Find("futa");
+            futa.transform.DOLocalRotate(new Vector3(-1f, 0, 0), 0.05f).SetEase(Ease.InOutSine);
             Invoke("handletoubchi2", 0.05f);
         }
     }
@@ -351,8 +351,8 @@ public class Stage22 : MonoBehaviour
     }
     void handletoubchi2()
     {
-        GameObject fist = GameObject.Find("futa");
-        fist.transform.DOLocalRotate(new Vector3(-0f, 0, 0), 0.05f).SetEase(Ease.InOutSine);
+        GameObject futa = GameObject.Find("futa");
+        futa.transform.DOLocalRotate(new Vector3(-0f, 0, 0), 0.05f).SetEase(Ease.InOutSine);
     }
 
     void datsuget()

@@ -94,18 +94,18 @@ public class Stage23 : MonoBehaviour
 
     void okure1()
     {
-        GameObject shiz01 = (GameObject)Resources.Load("shizuku03");
-        Instantiate(shiz01, new Vector3(0.42f, 4.4f, -18f), Quaternion.identity);
+        GameObject shiz03 = (GameObject)Resources.Load("shizuku03");
+        Instantiate(shiz03, new Vector3(0.42f, 4.4f, -18f), Quaternion.identity);
     }
     void okure2()
     {
-        GameObject shiz01 = (GameObject)Resources.Load("shizuku02");
-        Instantiate(shiz01, new Vector3(-0.42f, 4.4f, -18f), Quaternion.identity);
+        GameObject shiz02 = (GameObject)Resources.Load("shizuku02");
+        Instantiate(shiz02, new Vector3(-0.42f, 4.4f, -18f), Quaternion.identity);
     }
     void okure3()
     {
-        GameObject shiz01 = (GameObject)Resources.Load("shizuku04");
-        Instantiate(shiz01, new Vector3(1.26f, 4.4f, -18f), Quaternion.identity);
+        GameObject shiz04 = (GameObject)Resources.Load("shizuku04");
+        Instantiate(shiz04, new Vector3(1.26f, 4.4f, -18f), Quaternion.identity);
     }
 
     void totte01()

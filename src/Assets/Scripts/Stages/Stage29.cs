@@ -85,8 +85,8 @@ public class Stage29 : MonoBehaviour
                 if(rimocountflug == false){
                     rimocountflug = true;
                     SoundManegers.SendMessage("SE_011");
-                    GameObject a = GameObject.Find("signal01");
-                    a.GetComponent<SpriteRenderer>().color = new Color(0.1f,0.9f,0f,1f);
+                    GameObject signal01 = GameObject.Find("signal01");
+                    signal01.GetComponent<SpriteRenderer>().color = new Color(0.1f,0.9f,0f,1f);
                     Invoke("doorsl",0.4f);
                 }
             }

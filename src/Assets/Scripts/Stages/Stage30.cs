@@ -382,25 +382,25 @@ if(Item04==5){
 void seika(){
 	btnflgsei=true;
 	SoundManegers.SendMessage("SE_011");
-	GameObject becho= GameObject.Find("signal01");
-			becho.GetComponent<SpriteRenderer>().color = new Color(0.1f,0.9f, 0.0f, 1f);
+	GameObject signal01= GameObject.Find("signal01");
+			signal01.GetComponent<SpriteRenderer>().color = new Color(0.1f,0.9f, 0.0f, 1f);
 
 	Invoke("seikachi1", 0.3f);
 	Invoke("seikachi2", 0.6f);
 	Invoke("seikachi3", 0.9f);
 }
 void seikachi1(){
-	GameObject rn1= GameObject.Find("damibtn1");
-			rn1.GetComponent<SpriteRenderer>().color = new Color(0.1f,0.9f, 0.0f, 1f);
-	GameObject rn2= GameObject.Find("damibtn2");
-			rn2.GetComponent<SpriteRenderer>().color = new Color(0.1f,0.9f, 0.0f, 1f);
+	GameObject damibtn1= GameObject.Find("damibtn1");
+			damibtn1.GetComponent<SpriteRenderer>().color = new Color(0.1f,0.9f, 0.0f, 1f);
+	GameObject damibtn2= GameObject.Find("damibtn2");
+			damibtn2.GetComponent<SpriteRenderer>().color = new Color(0.1f,0.9f, 0.0f, 1f);
 
 	bbtn02.GetComponent<SpriteRenderer>().color = new Color(0.1f,0.9f, 0.0f, 1f);
 	bbtn06.GetComponent<SpriteRenderer>().color = new Color(0.1f,0.9f, 0.0f, 1f);
 }
 void seikachi2(){
-	GameObject rn3= GameObject.Find("damibtn3");
-			rn3.GetComponent<SpriteRenderer>().color = new Color(0.1f,0.9f, 0.0f, 1f);
+	GameObject damibtn3= GameObject.Find("damibtn3");
+			damibtn3.GetComponent<SpriteRenderer>().color = new Color(0.1f,0.9f, 0.0f, 1f);
 			bbtn01.GetComponent<SpriteRenderer>().color = new Color(0.1f,0.9f, 0.0f, 1f);
 			bbtn03.GetComponent<SpriteRenderer>().color = new Color(0.1f,0.9f, 0.0f, 1f);
 			bbtn05.GetComponent<SpriteRenderer>().color = new Color(0.1f,0.9f, 0.0f, 1f);

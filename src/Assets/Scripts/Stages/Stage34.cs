@@ -173,10 +173,10 @@ public class Stage34 : MonoBehaviour
     {
         //着地判定。演出
         SoundManegers.SendMessage("SE_011");
-        GameObject dis = GameObject.Find("signal01");
-        dis.GetComponent<SpriteRenderer>().color = new Color(0.1f, 0.9f, 0f, 1f);
-        GameObject dis2 = GameObject.Find("matomat");
-        dis2.GetComponent<SpriteRenderer>().color = new Color(0.1f, 0.9f, 0f, 1f);
+        GameObject signal01 = GameObject.Find("signal01");
+        signal01.GetComponent<SpriteRenderer>().color = new Color(0.1f, 0.9f, 0f, 1f);
+        GameObject matomat = GameObject.Find("matomat");
+        matomat.GetComponent<SpriteRenderer>().color = new Color(0.1f, 0.9f, 0f, 1f);
         hinflug = true;
         return;
     }

@@ -10,14 +10,14 @@ public class Stage38Triger : MonoBehaviour
     {
         if(collision.gameObject.tag == "Player")
         {
-            string eeee=gameObject.name;
+            string myname=gameObject.name;
                                
-           if (eeee == "Triger01"){ball.transform.localPosition = new Vector3(0.0f, 12.8f, -2.8f);}
-           else if (eeee == "Triger02"){ball.transform.localPosition = new Vector3(-5.0f, 9.0f, -4.8f);}
-           else if (eeee == "Triger03"){ball.transform.localPosition = new Vector3(4.9f, 5.7f, -6.8f);}
-           else if (eeee == "Triger04"){ball.transform.localPosition = new Vector3(-4.0f, 3.0f, -8.8f);}
-           else if (eeee == "Triger05"){ball.transform.localPosition = new Vector3(5.0f, 10.5f, -2.8f);}
-           else if (eeee == "bell"){GameObject.Find ("MainCamera").SendMessage("Hit");}
+           if (myname == "Triger01"){ball.transform.localPosition = new Vector3(0.0f, 12.8f, -2.8f);}
+           else if (myname == "Triger02"){ball.transform.localPosition = new Vector3(-5.0f, 9.0f, -4.8f);}
+           else if (myname == "Triger03"){ball.transform.localPosition = new Vector3(4.9f, 5.7f, -6.8f);}
+           else if (myname == "Triger04"){ball.transform.localPosition = new Vector3(-4.0f, 3.0f, -8.8f);}
+           else if (myname == "Triger05"){ball.transform.localPosition = new Vector3(5.0f, 10.5f, -2.8f);}
+           else if (myname == "bell"){GameObject.Find ("MainCamera").SendMessage("Hit");}
         }
     }
 }

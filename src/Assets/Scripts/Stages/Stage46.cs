@@ -530,8 +530,8 @@ public class Stage46 : MonoBehaviour
             itemwaku04.GetComponent<Image>().color = new Color(1f, 1f, 1f, 0.2f);
             itemwakuChoice.GetComponent<RectTransform>().anchoredPosition3D = new Vector3(0f,-1000f,0f);
             Destroy(GameObject.Find("toub02"));
-            GameObject chair = GameObject.Find("crowbarget");
-            chair.transform.localPosition = new Vector3(chair.transform.localPosition.x, 3.146f, chair.transform.localPosition.z);
+            GameObject crowbar = GameObject.Find("crowbarget");
+            crowbar.transform.localPosition = new Vector3(crowbar.transform.localPosition.x, 3.146f, crowbar.transform.localPosition.z);
 
             GameObject.Find("haguruma01").SendMessage("Stopper");
             GameObject.Find("haguruma02").SendMessage("Stopper");

@@ -278,14 +278,14 @@ public class Stage5 : MonoBehaviour
     }
     void Sadou01Chi2()
     {
-        GameObject bar1 = GameObject.Find("jyamastone");
-        bar1.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;
-        bar1.GetComponent<MeshCollider>().enabled = true;
+        GameObject iwajama = GameObject.Find("jyamastone");
+        iwajama.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;
+        iwajama.GetComponent<MeshCollider>().enabled = true;
 
-        GameObject yugami = GameObject.Find("handlec1");
-        yugami.GetComponent<SphereCollider>().enabled = true;
-        GameObject doors2us = GameObject.Find("door");
-        doors2us.GetComponent<ClickHandler>().enabled = true;
+        GameObject bar = GameObject.Find("handlec1");
+        bar.GetComponent<SphereCollider>().enabled = true;
+        GameObject door = GameObject.Find("door");
+        door.GetComponent<ClickHandler>().enabled = true;
 
 
     }

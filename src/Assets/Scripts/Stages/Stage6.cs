@@ -77,8 +77,8 @@ public class Stage6 : MonoBehaviour
         {
             btnpush01 = true;
             SoundManegers.SendMessage("SE_001");
-            GameObject inu01 = GameObject.Find("btnb01n");
-            inu01.transform.DOLocalMove(new Vector3(inu01.transform.localPosition.x, -0.24f, inu01.transform.localPosition.z),
+            GameObject btnb01n = GameObject.Find("btnb01n");
+            btnb01n.transform.DOLocalMove(new Vector3(btnb01n.transform.localPosition.x, -0.24f, btnb01n.transform.localPosition.z),
                 0.2f);
             if (btnpushT2 == 0)
             {
@@ -99,8 +99,8 @@ public class Stage6 : MonoBehaviour
         {
             btnpush02 = true;
             SoundManegers.SendMessage("SE_001");
-            GameObject inu02 = GameObject.Find("btnb02n");
-            inu02.transform.DOLocalMove(new Vector3(inu02.transform.localPosition.x, -0.24f, inu02.transform.localPosition.z),
+            GameObject btnb02n = GameObject.Find("btnb02n");
+            btnb02n.transform.DOLocalMove(new Vector3(btnb02n.transform.localPosition.x, -0.24f, btnb02n.transform.localPosition.z),
                 0.2f);
             if (btnpushT2 == 3)
             {
@@ -121,8 +121,8 @@ public class Stage6 : MonoBehaviour
         {
             btnpush03 = true;
             SoundManegers.SendMessage("SE_001");
-            GameObject inu03 = GameObject.Find("btnb03n");
-            inu03.transform.DOLocalMove(new Vector3(inu03.transform.localPosition.x, -0.24f, inu03.transform.localPosition.z),
+            GameObject btnb03n = GameObject.Find("btnb03n");
+            btnb03n.transform.DOLocalMove(new Vector3(btnb03n.transform.localPosition.x, -0.24f, btnb03n.transform.localPosition.z),
                 0.2f);
             if (btnpushT2 == 2)
             {
@@ -143,8 +143,8 @@ public class Stage6 : MonoBehaviour
         {
             btnpush04 = true;
             SoundManegers.SendMessage("SE_001");
-            GameObject inu04 = GameObject.Find("btnb04n");
-            inu04.transform.DOLocalMove(new Vector3(inu04.transform.localPosition.x, -0.24f, inu04.transform.localPosition.z),
+            GameObject btnb04n = GameObject.Find("btnb04n");
+            btnb04n.transform.DOLocalMove(new Vector3(btnb04n.transform.localPosition.x, -0.24f, btnb04n.transform.localPosition.z),
                 0.2f);
 
             if (btnpushT2 == 1)
@@ -176,17 +176,17 @@ public class Stage6 : MonoBehaviour
     private void Chi1()
     {
         SoundManegers.SendMessage("SE_004");
-        GameObject inu01 = GameObject.Find("btnb01n");
-        GameObject inu02 = GameObject.Find("btnb02n");
-        GameObject inu03 = GameObject.Find("btnb03n");
-        GameObject inu04 = GameObject.Find("btnb04n");
-        inu01.transform.DOLocalMove(new Vector3(inu01.transform.localPosition.x, 0f, inu01.transform.localPosition.z),
+        GameObject btnb01n = GameObject.Find("btnb01n");
+        GameObject btnb02n = GameObject.Find("btnb02n");
+        GameObject btnb03n = GameObject.Find("btnb03n");
+        GameObject btnb04n = GameObject.Find("btnb04n");
+        btnb01n.transform.DOLocalMove(new Vector3(btnb01n.transform.localPosition.x, 0f, btnb01n.transform.localPosition.z),
             0.2f);
-        inu02.transform.DOLocalMove(new Vector3(inu02.transform.localPosition.x, 0f, inu02.transform.localPosition.z),
+        btnb02n.transform.DOLocalMove(new Vector3(btnb02n.transform.localPosition.x, 0f, btnb02n.transform.localPosition.z),
             0.2f);
-        inu03.transform.DOLocalMove(new Vector3(inu03.transform.localPosition.x, 0f, inu03.transform.localPosition.z),
+        btnb03n.transform.DOLocalMove(new Vector3(btnb03n.transform.localPosition.x, 0f, btnb03n.transform.localPosition.z),
             0.2f);
-        inu04.transform.DOLocalMove(new Vector3(inu04.transform.localPosition.x, 0f, inu04.transform.localPosition.z),
+        btnb04n.transform.DOLocalMove(new Vector3(btnb04n.transform.localPosition.x, 0f, btnb04n.transform.localPosition.z),
             0.2f);
         btnpushT1 = 0;
         btnpushT2 = 0;
